@@ -71,12 +71,17 @@ namespace ADVBoxDownloader.Tests
         /// </summary>
         public static void Close(MainForm form)
         {
-            if (form.IsDisposed) { return; }
-            Boolean auto = Get<ToolStripMenuItem>(form, "StartToolStripMenuItem").Checked;
-            Pump(() => false, 1);
-            Pump(() => !Get<Boolean>(form, "InThread2_Alive") && (auto || !Get<Boolean>(form, "InThread1_Alive")), 10);
-            form.Show();
-            form.Close();
+            if (!form.IsDisposed)
+            {
+                Boolean auto = Get<ToolStripMenuItem>(form, "StartToolStripMenuItem").Checked;
+                Pump(() => false, 1);
+                Pump(() => !Get<Boolean>(form, "InThread2_Alive") && (auto || !Get<Boolean>(form, "InThread1_Alive")), 10);
+                form.Show();
+                form.Close();
+            }
+            // Closed forms leave Application.OpenForms only when this thread handles their messages;
+            // a SettingsForm left there would keep the next test's PreventEqualForm from opening one.
+            Assert.True(Pump(() => Application.OpenForms.Count == 0, 10), "forms stayed open: " + String.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.IsDisposed + ":" + f.Visible)));
         }
 
         public static T Get<T>(Object owner, String name)
