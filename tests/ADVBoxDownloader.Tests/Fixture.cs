@@ -81,7 +81,7 @@ namespace ADVBoxDownloader.Tests
             }
             // Closed forms leave Application.OpenForms only when this thread handles their messages;
             // a SettingsForm left there would keep the next test's PreventEqualForm from opening one.
-            Assert.True(Pump(() => Application.OpenForms.Count == 0, 10), "forms stayed open: " + String.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.IsDisposed + ":" + f.Visible)));
+            Assert.True(Pump(() => Application.OpenForms.Count == 0, 10), "a form stayed open" + Shown());
         }
 
         public static T Get<T>(Object owner, String name)
@@ -119,7 +119,20 @@ namespace ADVBoxDownloader.Tests
         /// </summary>
         public static void WaitListed(MainForm form)
         {
-            Assert.True(Pump(() => Get<Button>(form, "bt_Refresh").Enabled), "the list never finished loading");
+            Assert.True(Pump(() => Get<Button>(form, "bt_Refresh").Enabled), "the list never finished loading" + Shown());
+        }
+
+        /// <summary>
+        /// The forms still open, with the text of each message box, for a failure's message.
+        /// </summary>
+        public static String Shown()
+        {
+            try
+            {
+                return "; open: " + String.Join(", ", Application.OpenForms.Cast<Form>().Select(f =>
+                    f.GetType().Name.Equals("MessageBoxForm") ? "message box \"" + Get<String>(f, "msgbox_text") + "\"" : f.GetType().Name));
+            }
+            catch (InvalidOperationException) { return String.Empty; }
         }
 
         /// <summary>
@@ -161,7 +174,7 @@ namespace ADVBoxDownloader.Tests
         /// </summary>
         public static String Await(Task<String> answer)
         {
-            Assert.True(Pump(() => answer.IsCompleted, 40), "no message box was shown");
+            Assert.True(Pump(() => answer.IsCompleted, 40), "no message box was shown" + Shown());
             return answer.Result;
         }
 
