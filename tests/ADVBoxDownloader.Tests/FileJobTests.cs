@@ -27,9 +27,14 @@ namespace ADVBoxDownloader.Tests
             return Directory.GetFileSystemEntries(Fixture.Box).Select(Path.GetFileName).OrderBy(n => n).ToArray();
         }
 
+        /// <summary>
+        /// PerformClick does nothing while the button can't be selected, so wait for that first.
+        /// </summary>
         private static void Click(MainForm form, String button)
         {
-            Fixture.Get<Button>(form, button).PerformClick();
+            Button target = Fixture.Get<Button>(form, button);
+            Assert.True(Fixture.Pump(() => target.CanSelect), button + " could not be clicked" + Fixture.Shown());
+            target.PerformClick();
         }
 
         private static void Uncheck(MainForm form, String name)

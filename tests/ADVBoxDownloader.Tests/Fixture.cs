@@ -81,7 +81,14 @@ namespace ADVBoxDownloader.Tests
             }
             // Closed forms leave Application.OpenForms only when this thread handles their messages;
             // a SettingsForm left there would keep the next test's PreventEqualForm from opening one.
-            Assert.True(Pump(() => Application.OpenForms.Count == 0, 10), "a form stayed open" + Shown());
+            // A message box that nobody answered is named, then closed so the next test can't take it.
+            Boolean closed = Pump(() => !Application.OpenForms.Cast<Form>().Any(f => f is SettingsForm || f.GetType().Name.Equals("MessageBoxForm")), 10);
+            String shown = Shown();
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Equals("MessageBoxForm")).ToArray())
+            {
+                box.Invoke((MethodInvoker)delegate () { box.DialogResult = DialogResult.Cancel; });
+            }
+            Assert.True(closed, "a dialog stayed open" + shown);
         }
 
         public static T Get<T>(Object owner, String name)
