@@ -122,12 +122,11 @@ namespace ADVBox_Downloader
                         InThread1.Abort();
                         InThread1_Alive = false;
                     }
-                    // The connection runs on a background thread, and its result is read after a
-                    // fixed 2-second wait on the UI thread. A connection that completes later than
-                    // that still takes the failure branch below.
+                    // The connection runs on a background thread, and its result is read once that
+                    // thread ends. The UI thread waits for it, however long the connection takes.
                     InThread1 = new Thread(() => Connection_AdvBox()) { IsBackground = true };
                     InThread1.Start();
-                    Thread.Sleep(2000);
+                    InThread1.Join();
                     #endregion
 
                     #region 스캔 파일 목록 갱신
@@ -179,6 +178,8 @@ namespace ADVBox_Downloader
                 InThread2_Alive = false;
             }
             #endregion
+            // Aborting skips StartAutoRun's own Disconnection_AdvBox, hence the call below.
+            Disconnection_AdvBox();
         }
 
         private void MainForm_SizeChanged(object sender, EventArgs e)
@@ -350,7 +351,9 @@ namespace ADVBox_Downloader
             pw = CommonUtil.AES_decrypt(util.GetRegistry("User_PW", String.Empty));
             downloadPath = util.GetRegistry("Download_Path", String.Empty);
 
-            advBoxPath = String.Format(@"\\{0}\users\{1}", ip, id);
+            // A domain prefix (DOMAIN\id) is left out of the share path and the remote user id.
+            String userName = id.Substring(id.LastIndexOf(@"\") + 1);
+            advBoxPath = String.Format(@"\\{0}\users\{1}", ip, userName);
 
             #region 원격 연결
             // Booleans are stored as the strings "True" and "False". Any other text, including
@@ -360,11 +363,11 @@ namespace ADVBox_Downloader
             if (bWorkgroup)
             {
                 workgroupName = util.GetRegistry("WorkGroup_Name", "WORKGROUP");
-                remoteUserId = String.Format(@"{0}\{1}", workgroupName, id);
+                remoteUserId = String.Format(@"{0}\{1}", workgroupName, userName);
             }
             else
             {
-                remoteUserId = id;
+                remoteUserId = userName;
             }
             #endregion
             #region 자동 삭제(남은 파일)

@@ -6,11 +6,13 @@
  * MONO_IOMAP=all, \\127.0.0.1\users\scan is the folder /127.0.0.1/users/scan (the stand-in MFP
  * box), else ERROR_BAD_NETPATH (53). WNetCancelConnection2 answers 0 for a name that it
  * connected, else ERROR_NOT_CONNECTED (2250). User name and password are not checked.
+ * MPR_CONNECT_DELAY_MS, when set, makes each connection take that long, as a slow network does.
  */
 #include <pthread.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sys/stat.h>
+#include <unistd.h>
 
 #define NO_ERROR 0
 #define ERROR_BAD_NETPATH 53
@@ -50,8 +52,11 @@ int WNetAddConnection2(NETRESOURCE *resource, const char *password, const char *
 {
     char path[4096];
     struct stat st;
+    const char *delay = getenv("MPR_CONNECT_DELAY_MS");
 
     (void)password; (void)username; (void)flags;
+    if (delay)
+        usleep(atoi(delay) * 1000);
     if (!resource || !resource->lpRemoteName)
         return ERROR_BAD_NETPATH;
     to_local_path(resource->lpRemoteName, path, sizeof path);

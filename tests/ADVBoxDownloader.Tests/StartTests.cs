@@ -90,6 +90,53 @@ namespace ADVBoxDownloader.Tests
             finally { Fixture.Close(form); }
         }
 
+        /// <summary>
+        /// Starts; a failed connection's message box and Settings, which would keep Start from
+        /// returning, are closed so that the test's wait for the list fails instead.
+        /// </summary>
+        private static MainForm StartUnblocked()
+        {
+            Boolean started = false;
+            Fixture.OnOpen(f => !started && f.GetType().Name.Equals("MessageBoxForm"), f => f.DialogResult = DialogResult.OK);
+            Fixture.OnOpen(f => !started && f is SettingsForm, f => f.Close());
+            MainForm form = Fixture.Start();
+            started = true;
+            return form;
+        }
+
+        [Fact]
+        public void Connection_DomainIdOrSlowNetwork_StillConnectsAndLists()
+        {
+            String download = Fixture.Reset("a.pdf");
+            Fixture.Store(download);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Fixture.RegistryPath))
+            {
+                key.SetValue("User_ID", @"DOMAIN\xunit");
+            }
+            MainForm form = StartUnblocked();
+            try
+            {
+                Fixture.WaitListed(form);
+                Assert.Equal(new[] { "a.pdf" }, Fixture.Names(form));
+                Assert.Equal("xunit", form.remoteUserId);
+            }
+            finally { Fixture.Close(form); }
+
+            // The stand-in takes 2.5 seconds to connect, longer than Load's old fixed wait.
+            Environment.SetEnvironmentVariable("MPR_CONNECT_DELAY_MS", "2500");
+            try
+            {
+                form = StartUnblocked();
+                Fixture.WaitListed(form);
+                Assert.Equal(new[] { "a.pdf" }, Fixture.Names(form));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MPR_CONNECT_DELAY_MS", null);
+                Fixture.Close(form);
+            }
+        }
+
         [Fact]
         public void SetConfigValues_QualifiesTheIdAndMapsPeriods()
         {
