@@ -21,9 +21,9 @@ case "$1" in
 install)
     mkdir -p "$2/CodeSign"
     dir=$(cd "$2" && pwd)
-    bin="$root/001_ADVBoxDownloader/bin/$config/net48"
+    bin="$root/ADVBox_Downloader/bin/$config/net48"
     cp "$bin"/*.exe "$bin"/*.dll "$bin"/*.config "$bin"/libmpr.so "$dir/"
-    cp "$root/002_Install/bin/$config/net48/Install.exe" "$root/002_Install/bin/$config/net48/Interop.IWshRuntimeLibrary.dll" "$dir/"
+    cp "$root/Install/bin/$config/net48/Install.exe" "$root/Install/bin/$config/net48/Interop.IWshRuntimeLibrary.dll" "$dir/"
     mcs -nologo -out:"$dir/Uninstall.exe" "$here/Uninstall.cs"
     cp "$root/stubs/signtool/signtool.exe" "$dir/CodeSign/"
     key=$(mktemp -d)
