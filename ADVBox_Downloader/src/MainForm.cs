@@ -55,9 +55,9 @@ namespace ADVBox_Downloader
         public Int32 iAutoDeletePeriod;
         public Boolean bAutoDownload;
         /// <summary>
-        /// Milliseconds, passed straight to Thread.Sleep between auto-run passes.
+        /// Passed straight to Thread.Sleep between auto-run passes.
         /// </summary>
-        public Int32 iAutoDownloadSec;
+        public Int32 iAutoDownloadMillisec;
         /// <summary>
         /// Set true only by a successful Connection_AdvBox and false only by a successful
         /// Disconnection_AdvBox.
@@ -391,7 +391,7 @@ namespace ADVBox_Downloader
                 // gives 5000.
                 if (temp.Equals(String.Empty)) { temp = "5"; }
 
-                iAutoDownloadSec = Int32.Parse(temp) * 1000;
+                iAutoDownloadMillisec = Int32.Parse(temp) * 1000;
             }
             #endregion
         }
@@ -631,7 +631,7 @@ namespace ADVBox_Downloader
                 // Moves rather than copies, so downloaded scans leave the box.
                 ScanFileDownload();
                 #endregion
-                Thread.Sleep(iAutoDownloadSec);
+                Thread.Sleep(iAutoDownloadMillisec);
 
                 // 메모리 릭 주의!!
                 GC.Collect();

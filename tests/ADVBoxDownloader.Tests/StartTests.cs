@@ -160,7 +160,7 @@ namespace ADVBoxDownloader.Tests
                 form.SetConfigValues();
                 Assert.Equal(@"SYTE\xunit", form.remoteUserId);
                 Assert.Equal(6, form.iAutoDeletePeriod);
-                Assert.Equal(5000, form.iAutoDownloadSec);
+                Assert.Equal(5000, form.iAutoDownloadMillisec);
 
                 using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Fixture.RegistryPath))
                 {
