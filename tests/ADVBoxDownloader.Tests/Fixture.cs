@@ -56,11 +56,14 @@ namespace ADVBoxDownloader.Tests
         }
 
         /// <summary>
-        /// Starts the main window as Program does; its Load runs inside Show.
+        /// Starts the main window; its Load runs inside Show, as under Program. The handle is made
+        /// first: when Show makes it, Mono raises Load inside the window's creation, before the form
+        /// knows its own thread, so the list worker's Invoke would run on the worker and race Show.
         /// </summary>
         public static MainForm Start()
         {
             MainForm form = new MainForm();
+            IntPtr handle = form.Handle;
             form.Show();
             return form;
         }
